@@ -1,0 +1,18 @@
+using System.Data.SqlClient;
+using System.Net.Mail;
+using System.ServiceProcess;
+using System.Net.Security;
+using UpdateService.AppServices;
+
+namespace UpdateService
+{
+    static class Program
+    {
+        static void Main()
+        {
+            // Run blocks until the service stops, and works only when the Service Control Manager
+            // starts the process.
+            ServiceBase.Run(new UpdateService());
+        }
+    }
+}
