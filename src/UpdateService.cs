@@ -54,6 +54,9 @@ namespace UpdateService {
         }
 
         protected override void OnStop() {
+            ServiceExecute.Enabled = false;
+            FailSafe.Enabled = false;
+            Terminate = true;
         }
 
         private void ServiceExecute_Elapsed(object sender, ElapsedEventArgs e) {

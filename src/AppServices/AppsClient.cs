@@ -2,7 +2,7 @@ namespace UpdateService.AppServices
 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class AppsClient : System.ServiceModel.ClientBase<UpdateService.AppServices.IApps>, UpdateService.AppServices.IApps
+    public class AppsClient : System.ServiceModel.ClientBase<global::UpdateService.AppServices.IApps>, global::UpdateService.AppServices.IApps
     {
         public AppsClient()
         {
