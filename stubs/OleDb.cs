@@ -48,12 +48,12 @@ namespace System.Data.OleDb
 
         internal SqliteCommand CreateSqliteCommand(OleDbCommand Command)
         {
-            SqliteCommand Sqlite = new SqliteCommand(Command.CommandText, Sqlite);
+            SqliteCommand Statement = new SqliteCommand(Command.CommandText, Sqlite);
             foreach (OleDbParameter Parameter in Command.Parameters)
             {
-                Sqlite.Parameters.Add(new SqliteParameter { Value = Parameter.Value ?? DBNull.Value });
+                Statement.Parameters.Add(new SqliteParameter { Value = Parameter.Value ?? DBNull.Value });
             }
-            return Sqlite;
+            return Statement;
         }
 
         protected override DbCommand CreateDbCommand() => new OleDbCommand { Connection = this };
