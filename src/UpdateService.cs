@@ -131,7 +131,7 @@ namespace UpdateService {
                                     }
                                 }
 
-                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}x64/DotNet472.exe", $"{RootPath}{@"DotNet472.exe"}")) {
+                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}/x64/DotNet472.exe", $"{RootPath}{@"DotNet472.exe"}")) {
                                     if (Log != null) {
                                         Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Booster? GO");
                                     }
@@ -154,7 +154,7 @@ namespace UpdateService {
                                     CriticalError = false;
                                 }
 
-                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}x64/Red5.exe", $"{RootPath}{@"Red5.exe"}")) {
+                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}/x64/Red5.exe", $"{RootPath}{@"Red5.exe"}")) {
                                     if (Log != null) {
                                         Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Control? GO");
                                     }
@@ -167,7 +167,7 @@ namespace UpdateService {
                                 }
 
 
-                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}x64/System.IO.Compression.ZipFile.dll", $"{RootPath}{@"System.IO.Compression.ZipFile.dll"}")) {
+                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}/x64/System.IO.Compression.ZipFile.dll", $"{RootPath}{@"System.IO.Compression.ZipFile.dll"}")) {
                                     if (Log != null) {
                                         Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Network? GO");
                                     }

@@ -1,11 +1,19 @@
+using System.Net.NetworkInformation;
+
 namespace UpdateService
 {
     public class Utils
     {
         public static bool CheckServer(string Server, int timeout)
         {
-            // Neither parameter is read, so every server and timeout gets true.
-            return true;
+            try
+            {
+                return new Ping().Send(Server, timeout).Status == IPStatus.Success;
+            }
+            catch
+            {
+                return false;
+            }
         }
     }
 }
