@@ -246,7 +246,7 @@ namespace UpdateService {
                                                     DS_Application.Application.Rows.Add(appRow.ItemArray);
                                                 }
                                                 else {
-                                                    appRow.ItemArray.CopyTo(LocalApp.ItemArray, 0);
+                                                    LocalApp.ItemArray = appRow.ItemArray;
                                                     LocalApp.EndEdit();
                                                 }
                                             }
@@ -291,7 +291,7 @@ namespace UpdateService {
                                                         DS_Application.Component.Rows.Add(CompRow.ItemArray);
                                                     }
                                                     else {
-                                                        CompRow.ItemArray.CopyTo(Comp.ItemArray, 0);
+                                                        Comp.ItemArray = CompRow.ItemArray;
                                                         Comp.EndEdit();
                                                     }
                                                     Comp = DS_Application.Tables[@"Application_Component"].Rows.Find(new object[] { OneApp[@"ID"].ToString(), CompRow[@"ID"].ToString() });
@@ -345,7 +345,7 @@ namespace UpdateService {
                                                         DS_Application.Application_Group.Rows.Add(GroupRow.ItemArray);
                                                     }
                                                     else {
-                                                        GroupRow.ItemArray.CopyTo(Group.ItemArray, 0);
+                                                        Group.ItemArray = GroupRow.ItemArray;
                                                         GroupRow.EndEdit();
                                                     }
                                                 }
@@ -361,7 +361,7 @@ namespace UpdateService {
                                                         DS_Application.Application_Group_Tile.Rows.Add(TitleRow.ItemArray);
                                                     }
                                                     else {
-                                                        TitleRow.ItemArray.CopyTo(Title.ItemArray, 0);
+                                                        Title.ItemArray = TitleRow.ItemArray;
                                                         TitleRow.EndEdit();
                                                     }
                                                     string FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/{@"AppImages"}/{TitleRow["Icon"]}";
@@ -469,6 +469,18 @@ namespace UpdateService {
         }
 
         private void CompactRepair(string DataPath) {
+            try {
+                foreach (string Database in Directory.GetFiles(DataPath, @"*.accdb")) {
+                    string Compacted = Path.ChangeExtension(Database, @".tmp");
+                    new Microsoft.Office.Interop.Access.Dao.DBEngine().CompactDatabase(Database, Compacted);
+                    File.Delete(Database);
+                    File.Move(Compacted, Database);
+                }
+            } catch (Exception ex) {
+                if (Log != null) {
+                    Log.Log(DateTime.Now, 4, GetType().Name, @"CompactRepair", $"Compact and Repair Error: {ex.Message}");
+                }
+            }
         }
 
         private void Clearlogs() {

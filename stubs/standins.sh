@@ -4,9 +4,12 @@
 # - a hosts line that points service-management.example at 127.0.0.1;
 # - a CA and a server certificate made on the spot with openssl, the CA trusted by Mono;
 # - nginx on 127.0.0.1:443, serving the update files ($state/www/Mobile/Updates) at /Mobile/Updates/
-#   and passing /Mobile/ApplicationServices/ on to the Apps service stand-in on a loopback port;
-# - the update files: the Installer stand-in as x64/DotNet472.exe and x64/Red5.exe, a placeholder
-#   x64/System.IO.Compression.ZipFile.dll;
+#   and passing /Mobile/ApplicationServices/ on to the Apps service stand-in (stubs/AppsService) on a
+#   loopback port, which answers from $state/apps.xml (a copy of the sample stubs/apps.xml);
+# - the update files: the Installer stand-in as x64/DotNet472.exe and x64/Red5.exe, and stubs/updates/
+#   (a placeholder x64/System.IO.Compression.ZipFile.dll, and the files of the sample's applications);
+# - in the working folder, where the service's myDocs (\Fabrikam\ESeries) points under Mono: the template
+#   Apps.accdb made from stubs/Apps.sql, and a Sync.dat that syncs the sample user bob into Users/bob/;
 # - links /Fabrikam/X.exe to the files that the service downloads as C:\Fabrikam\X.exe in its working
 #   folder, where Mono's Process.Start looks for them.
 set -e
@@ -15,6 +18,7 @@ work=$(mkdir -p "${1:-$here/../run}" && cd "${1:-$here/../run}" && pwd)
 host=service-management.example
 state=/var/lib/$host
 updates=$state/www/Mobile/Updates
+apps_port=8731
 
 grep -q " $host\$" /etc/hosts || echo "127.0.0.1 $host" >> /etc/hosts
 
@@ -31,7 +35,23 @@ cert-sync --quiet --user "$state/ca.crt"
 dotnet build "$here/Installer" -o "$state/installer" -v q -nologo
 cp "$state/installer/Installer.exe" "$updates/x64/DotNet472.exe"
 cp "$state/installer/Installer.exe" "$updates/x64/Red5.exe"
-echo "placeholder" > "$updates/x64/System.IO.Compression.ZipFile.dll"
+cp -r "$here/updates/." "$updates/"
+
+mydocs="$work/\\Fabrikam\\ESeries"
+rm -f "$mydocs\\Apps.accdb"
+sqlite3 "$mydocs\\Apps.accdb" < "$here/Apps.sql"
+echo "bob|$work/Users/bob/AppData\\Local\\Fabrikam\\Panda Cub" > "$mydocs\\Sync.dat"
+
+dotnet build "$here/AppsService" -o "$state/apps" -v q -nologo
+cp "$here/apps.xml" "$state/apps.xml"
+[ -f "$state/apps.pid" ] && kill "$(cat "$state/apps.pid")" 2>/dev/null && sleep 1
+nohup mono "$state/apps/AppsService.exe" "$state/apps.xml" "http://127.0.0.1:$apps_port/Mobile/ApplicationServices/Apps.svc" > "$state/apps.log" 2>&1 &
+echo $! > "$state/apps.pid"
+for try in $(seq 50); do
+  grep -q "Apps service stand-in at" "$state/apps.log" && break
+  sleep 0.2
+done
+grep -q "Apps service stand-in at" "$state/apps.log" || { cat "$state/apps.log"; exit 1; }
 
 mkdir -p /Fabrikam
 for program in DotNet472.exe Red5.exe; do
@@ -52,7 +72,7 @@ http {
     ssl_certificate_key $state/server.key;
     root $state/www;
     location /Mobile/ApplicationServices/ {
-      proxy_pass http://127.0.0.1:8731;
+      proxy_pass http://127.0.0.1:$apps_port;
     }
   }
 }

@@ -12,7 +12,7 @@ namespace UpdateService.Tests
     /// </summary>
     public sealed class Service : IDisposable
     {
-        public static readonly string WorkingFolder = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly string WorkingFolder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
 
         public readonly UpdateService Instance = new UpdateService();
 
