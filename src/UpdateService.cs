@@ -485,7 +485,7 @@ namespace UpdateService {
 
         private void Clearlogs() {
             try {
-                DirectoryInfo dir = new DirectoryInfo($@"{AppDomain.CurrentDomain.BaseDirectory}SyncLogs");
+                DirectoryInfo dir = new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"SyncLogs"));
                 FileInfo[] files = dir.GetFiles(@"*.sil");
 
                 foreach (System.IO.FileInfo file in files) {

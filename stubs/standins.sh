@@ -9,7 +9,8 @@
 # - the update files: the Installer stand-in as x64/DotNet472.exe and x64/Red5.exe, and stubs/updates/
 #   (a placeholder x64/System.IO.Compression.ZipFile.dll, and the files of the sample's applications);
 # - in the working folder, where the service's myDocs (\Fabrikam\ESeries) points under Mono: the template
-#   Apps.accdb made from stubs/Apps.sql, and a Sync.dat that syncs the sample user bob into Users/bob/;
+#   Apps.accdb made from stubs/Apps.sql, a Sync.dat that syncs the sample user bob into Users/bob/, and
+#   the SyncLogs folder whose week-old logs each tick clears;
 # - links /Fabrikam/X.exe to the files that the service downloads as C:\Fabrikam\X.exe in its working
 #   folder, where Mono's Process.Start looks for them.
 set -e
@@ -37,6 +38,7 @@ cp "$state/installer/Installer.exe" "$updates/x64/DotNet472.exe"
 cp "$state/installer/Installer.exe" "$updates/x64/Red5.exe"
 cp -r "$here/updates/." "$updates/"
 
+mkdir -p "$work/SyncLogs"
 mydocs="$work/\\Fabrikam\\ESeries"
 rm -f "$mydocs\\Apps.accdb"
 sqlite3 "$mydocs\\Apps.accdb" < "$here/Apps.sql"

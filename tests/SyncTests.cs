@@ -138,7 +138,7 @@ namespace UpdateService.Tests
         [Fact]
         public void ClearingDeletesOnlyWeekOldFiles()
         {
-            string Logs = Directory.CreateDirectory($"{AppDomain.CurrentDomain.BaseDirectory}SyncLogs").FullName;
+            string Logs = Directory.CreateDirectory(Path.Combine(Service.WorkingFolder, "SyncLogs")).FullName;
             string Images = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
             foreach (string Name in new[] { Path.Combine(Logs, "old.sil"), Path.Combine(Logs, "new.sil"), Path.Combine(Images, "old.png"), Path.Combine(Images, "new.png") })
             {
