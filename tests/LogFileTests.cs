@@ -12,26 +12,13 @@ namespace UpdateService.Tests
         private static string[] Files(string Folder, string Filename)
         {
             string Pattern = Folder + "\\" + Filename + " *.sil";
-            return Directory.GetFiles(Path.GetDirectoryName(Pattern), Path.GetFileName(Pattern)).Select(Read).ToArray();
-        }
-
-        private static string NewFolder()
-        {
-            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-        }
-
-        private static string Read(string Name)
-        {
-            using (StreamReader Reader = new StreamReader(new FileStream(Name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-            {
-                return Reader.ReadToEnd();
-            }
+            return Directory.GetFiles(Path.GetDirectoryName(Pattern), Path.GetFileName(Pattern)).Select(Service.ReadShared).ToArray();
         }
 
         [Fact]
         public void EntriesBelowLogLevelAreLeftOut()
         {
-            string Folder = NewFolder();
+            string Folder = Service.NewTempFolder();
             LogFile Log = new LogFile { Filename = "Level", Path = Folder, LogLevel = 2, MaxSize = 1 << 20 };
             Assert.True(Log.StartLogging());
             Log.Log(DateTime.Now, 1, "Module", "Function", "too low");
@@ -46,7 +33,7 @@ namespace UpdateService.Tests
         [Fact]
         public void PassingMaxSizeGoesOnInANewFile()
         {
-            string Folder = NewFolder();
+            string Folder = Service.NewTempFolder();
             LogFile Log = new LogFile { Filename = "Size", Path = Folder, MaxSize = 300 };
             Assert.True(Log.StartLogging());
             // The new file's name has the time to the second: let it differ from the first's.

@@ -56,12 +56,21 @@ namespace UpdateService.Tests
         /// <summary>All that the log files hold, read beside the service's open writer.</summary>
         public static string Log()
         {
-            return string.Join("\n", LogFiles().OrderBy(Name => Name).Select(Name => {
-                using (StreamReader Reader = new StreamReader(new FileStream(Name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                {
-                    return Reader.ReadToEnd();
-                }
-            }));
+            return string.Join("\n", LogFiles().OrderBy(Name => Name).Select(ReadShared));
+        }
+
+        /// <summary>A file's text, read beside a writer that holds it open.</summary>
+        public static string ReadShared(string Name)
+        {
+            using (StreamReader Reader = new StreamReader(new FileStream(Name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                return Reader.ReadToEnd();
+            }
+        }
+
+        public static string NewTempFolder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
         }
 
         public static void ClearLogs()

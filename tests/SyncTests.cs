@@ -118,7 +118,7 @@ namespace UpdateService.Tests
         [Fact]
         public void CompactRepairShrinksADatabaseAndKeepsItsRows()
         {
-            string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            string Folder = Service.NewTempFolder();
             string Data = Path.Combine(Folder, "Data.accdb");
             SqliteConnection.CreateFile(Data);
             Execute(Data, "CREATE TABLE Numbers (ID INTEGER PRIMARY KEY, Text TEXT)");
@@ -139,7 +139,7 @@ namespace UpdateService.Tests
         public void ClearingDeletesOnlyWeekOldFiles()
         {
             string Logs = Directory.CreateDirectory(Path.Combine(Service.WorkingFolder, "SyncLogs")).FullName;
-            string Images = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            string Images = Service.NewTempFolder();
             foreach (string Name in new[] { Path.Combine(Logs, "old.sil"), Path.Combine(Logs, "new.sil"), Path.Combine(Images, "old.png"), Path.Combine(Images, "new.png") })
             {
                 File.WriteAllText(Name, Name);
