@@ -65,7 +65,7 @@ namespace System.Data.OleDb
 
     internal class OleDbCommand : DbCommand
     {
-        private readonly OleDbParameterCollection Parameters_ = new OleDbParameterCollection();
+        private readonly OleDbParameterCollection ParameterCollection = new OleDbParameterCollection();
 
         public override string CommandText { get; set; } = string.Empty;
 
@@ -75,7 +75,7 @@ namespace System.Data.OleDb
 
         public new OleDbConnection Connection { get; set; }
 
-        public new OleDbParameterCollection Parameters => Parameters_;
+        public new OleDbParameterCollection Parameters => ParameterCollection;
 
         public override bool DesignTimeVisible { get; set; }
 
@@ -87,7 +87,7 @@ namespace System.Data.OleDb
             set => Connection = (OleDbConnection)value;
         }
 
-        protected override DbParameterCollection DbParameterCollection => Parameters_;
+        protected override DbParameterCollection DbParameterCollection => ParameterCollection;
 
         protected override DbTransaction DbTransaction { get; set; }
 
