@@ -74,6 +74,7 @@ namespace UpdateService {
                     if (ctl.Status != ServiceControllerStatus.Stopped) {
                         ctl.Stop();
                         ServiceExecute.Enabled = true;
+                        return;
                     }
                     else {
                         ServiceExecute.Enabled = false;
@@ -211,11 +212,12 @@ namespace UpdateService {
                                 }
                             }
                             string currentiddbstring = AppsDB.ConnectionString;
+                            AppServices.AppsClient Appsserver = null;
 
                             try {
                                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                                 ServicePointManager.ServerCertificateValidationCallback = (sender1, cert, chain, errors) => { return errors == SslPolicyErrors.None; };
-                                AppServices.AppsClient Appsserver = new AppServices.AppsClient();
+                                Appsserver = new AppServices.AppsClient();
 
                                 Appsserver.Endpoint.Address = new EndpointAddress(m_Settings.GetString(@"AppSync"));
                                 Appsserver.Open();
@@ -393,6 +395,14 @@ namespace UpdateService {
                             } catch (Exception ex) {
                                 if (Log != null) {
                                     Log.Log(DateTime.Now, 0, @"Update Service", MethodBase.GetCurrentMethod().Name, $"Error Updating App Profiles Error: {ex.Message}");
+                                }
+                            }
+                            finally {
+                                if (Appsserver != null) {
+                                    Appsserver.Abort();
+                                }
+                                if (client != null) {
+                                    client.Dispose();
                                 }
                             }
                         }
@@ -596,12 +606,13 @@ namespace UpdateService {
                 else {
                     Ok = false;
                 }
+                ConfigProcess.Dispose();
             } catch (Exception Ex) {
                 Message = $"Run Process..... Failed! - General Error: {Ex.Message}";
                 if (Log != null) {
                     Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, Message);
                 }
-                Ok = true;
+                Ok = false;
             }
             return Ok;
         }

@@ -49,5 +49,22 @@ namespace UpdateService.Tests
             Assert.EndsWith("......File Continued", Continued[0]);
             Assert.Contains("after", Continued[1]);
         }
+
+        [Fact]
+        public void PassingMaxSizeInTheSameSecondKeepsTheEntries()
+        {
+            string Folder = Service.NewTempFolder();
+            LogFile Log = new LogFile { Filename = "Second", Path = Folder, MaxSize = 300 };
+            Assert.True(Log.StartLogging());
+            Log.Log(DateTime.Now, 0, "Module", "Function", new string('x', 300));
+            Log.Log(DateTime.Now, 0, "Module", "Function", "after");
+            Log.StopLogging();
+
+            string Text = string.Concat(Files(Folder, "Second"));
+            Assert.Contains(new string('x', 300), Text);
+            Assert.Contains("Max File Size Reached.....", Text);
+            Assert.Contains("......File Continued", Text);
+            Assert.Contains("after", Text);
+        }
     }
 }

@@ -41,7 +41,7 @@ namespace UpdateService.Tests
                 Service.Tick();
                 Assert.Equal("StopPending", File.ReadAllText(InWorkingFolder("DataSyncService")));
                 Assert.DoesNotContain(Downloads, Name => File.Exists(InWorkingFolder(Name)));
-                Assert.Contains("DataSync Restart Error", Service.Log());
+                Assert.DoesNotContain("DataSync Restart", Service.Log());
                 Assert.True(Service.ServiceExecute.Enabled);
             }
         }
@@ -85,6 +85,28 @@ namespace UpdateService.Tests
             finally
             {
                 File.Move(Path.Combine(UpdateFolder, "Red5.exe.away"), Path.Combine(UpdateFolder, "x64", "Red5.exe"));
+            }
+        }
+
+        [Fact]
+        public void TickWhereTheInstallerCannotStartAborts()
+        {
+            Reset(null);
+            File.Move("/Fabrikam/DotNet472.exe", "/Fabrikam/DotNet472.exe.away");
+            try
+            {
+                using (Service Service = new Service())
+                {
+                    Service.Start();
+                    Service.Tick();
+                    Assert.Contains("Guidence? NO GO", Service.Log());
+                    Assert.Contains("MISSION ABORT", Service.Log());
+                    Assert.False(File.Exists(InWorkingFolder("launches.txt")));
+                }
+            }
+            finally
+            {
+                File.Move("/Fabrikam/DotNet472.exe.away", "/Fabrikam/DotNet472.exe");
             }
         }
 
