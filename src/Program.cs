@@ -1,8 +1,4 @@
-using System.Data.SqlClient;
-using System.Net.Mail;
 using System.ServiceProcess;
-using System.Net.Security;
-using UpdateService.AppServices;
 
 namespace UpdateService
 {

@@ -1,17 +1,4 @@
 namespace UpdateService {
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel;
-    using System.Data;
-    using System.IO.Compression;
-    using System.Security.Cryptography.X509Certificates;
-    using System.ServiceModel;
-    using System.ServiceProcess;
-    using System.Threading;
-    using System.Timers;
-    using Microsoft.Win32;
-    
-    
     public partial class UpdateService {
         
         /// <summary> 

@@ -1,20 +1,15 @@
 namespace UpdateService {
     using System;
-    using System.Collections.Generic;
-    using System.ComponentModel;
     using System.Data;
     using System.Diagnostics;
     using System.IO;
-    using System.IO.Compression;
     using System.Net;
     using System.Net.Security;
     using System.Reflection;
-    using System.Security.Cryptography.X509Certificates;
     using System.ServiceModel;
     using System.ServiceProcess;
     using System.Threading;
     using System.Timers;
-    using Microsoft.Win32;
 
     public partial class UpdateService : ServiceBase {
 
