@@ -29,7 +29,7 @@ namespace UpdateService {
                     LogLevel = m_Settings.GetInt("LogLevel"),
                     Enabled = m_Settings.GetBool("Log"),
                     Path = m_Settings.GetString("LogPath"),
-                    MaxSize = ((m_Settings.GetInt("LogSize")) * 1024)
+                    MaxSize = m_Settings.GetInt("LogSize") * 1024
                 };
                 Log.StartLogging();
                 Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"UpdateService Service 1.4.1.2 Has Started");
@@ -127,11 +127,11 @@ namespace UpdateService {
                                     }
                                 }
 
-                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}/x64/DotNet472.exe", $"{RootPath}{@"DotNet472.exe"}")) {
+                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}/x64/DotNet472.exe", $"{RootPath}DotNet472.exe")) {
                                     if (Log != null) {
                                         Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Booster? GO");
                                     }
-                                    if (RunProcess($"{RootPath}{@"DotNet472.exe"}", "/q /norestart", true)) {
+                                    if (RunProcess($"{RootPath}DotNet472.exe", "/q /norestart", true)) {
                                         if (Log != null) {
                                             Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Guidence? GO");
                                         }
@@ -150,7 +150,7 @@ namespace UpdateService {
                                     CriticalError = false;
                                 }
 
-                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}/x64/Red5.exe", $"{RootPath}{@"Red5.exe"}")) {
+                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}/x64/Red5.exe", $"{RootPath}Red5.exe")) {
                                     if (Log != null) {
                                         Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Control? GO");
                                     }
@@ -163,7 +163,7 @@ namespace UpdateService {
                                 }
 
 
-                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}/x64/System.IO.Compression.ZipFile.dll", $"{RootPath}{@"System.IO.Compression.ZipFile.dll"}")) {
+                                if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}/x64/System.IO.Compression.ZipFile.dll", $"{RootPath}System.IO.Compression.ZipFile.dll")) {
                                     if (Log != null) {
                                         Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Network? GO");
                                     }
@@ -176,7 +176,7 @@ namespace UpdateService {
                                 }
 
                                 if (CriticalError) {
-                                    if (RunProcess($"{RootPath}{@"Red5.exe"}", string.Empty, false)) {
+                                    if (RunProcess($"{RootPath}Red5.exe", string.Empty, false)) {
                                         if (Log != null) {
                                             Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"CAPCOMM? GO");
                                             Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"CLEAR TO LAUNCH..... GODSPEED JOHN GLEN");
@@ -237,7 +237,7 @@ namespace UpdateService {
                                             DataSet Apps = Appsserver.GetApps(Parameters[0], Thread.CurrentThread.CurrentCulture.ThreeLetterISOLanguageName);
 
                                             foreach (DataRow appRow in Apps.Tables[@"Applications"].Rows) {
-                                                System.Data.DataRow LocalApp = DS_Application.Tables[@"Application"].Rows.Find(appRow[@"ID"].ToString());
+                                                DataRow LocalApp = DS_Application.Tables[@"Application"].Rows.Find(appRow[@"ID"].ToString());
 
                                                 if (LocalApp == null) {
                                                     DS_Application.Application.Rows.Add(appRow.ItemArray);
@@ -255,35 +255,35 @@ namespace UpdateService {
 
                                                 if (!Directory.Exists(AppPath)) {
                                                     Directory.CreateDirectory(AppPath);
-                                                    Directory.CreateDirectory($"{AppPath}\\{@"AppImages"}");
-                                                    Directory.CreateDirectory($"{AppPath}\\{@"Components"}");
-                                                    Directory.CreateDirectory($"{AppPath}\\{@"Data"}");
-                                                    Directory.CreateDirectory($"{AppPath}\\{@"Images"}");
-                                                    Directory.CreateDirectory($"{AppPath}\\{@"Reports"}");
+                                                    Directory.CreateDirectory($"{AppPath}\\AppImages");
+                                                    Directory.CreateDirectory($"{AppPath}\\Components");
+                                                    Directory.CreateDirectory($"{AppPath}\\Data");
+                                                    Directory.CreateDirectory($"{AppPath}\\Images");
+                                                    Directory.CreateDirectory($"{AppPath}\\Reports");
                                                     string ShortuctPath = $"{Parameters[1].Replace(@"AppData\Local\Fabrikam\Panda Cub", "Desktop")}\\{OneApp[@"Icon"]}.lnk";
                                                     CreateShortcut($"{AppDomain.CurrentDomain.BaseDirectory}\\PandaCub.exe", ShortuctPath, AppDomain.CurrentDomain.BaseDirectory, OneApp[@"ID"].ToString(), true);
                                                     if (client == null) {
                                                         client = new WebClient();
                                                     }
-                                                    if (!File.Exists($"{AppPath}\\{@"settings.config"}")) {
+                                                    if (!File.Exists($"{AppPath}\\settings.config")) {
                                                         string FilePath = $"{m_Settings.GetString(@"UpdateLocation")}/{OneApp[@"ID"]}.txt";
                                                         string Destpath = $"{AppPath}\\settings.config";
                                                         client.DownloadFile(FilePath, Destpath);
                                                     }
-                                                    if (!File.Exists($"{AppPath}\\{@"splash.png"}")) {
+                                                    if (!File.Exists($"{AppPath}\\splash.png")) {
                                                         string FilePath = $"{m_Settings.GetString(@"UpdateLocation")}/{OneApp[@"ID"]}.png";
                                                         string Destpath = $"{AppPath}\\splash.png";
                                                         client.DownloadFile(FilePath, Destpath);
                                                     }
                                                 }
 
-                                                ClearImages($"{AppPath}\\{@"Images"}");
+                                                ClearImages($"{AppPath}\\Images");
                                                 if (client == null) {
                                                     client = new WebClient();
                                                 }
 
                                                 foreach (DataRow CompRow in Appdata.Tables[@"Components"].Rows) {
-                                                    System.Data.DataRow Comp = DS_Application.Tables[@"Component"].Rows.Find(CompRow[@"ID"].ToString());
+                                                    DataRow Comp = DS_Application.Tables[@"Component"].Rows.Find(CompRow[@"ID"].ToString());
                                                     if (Comp == null) {
                                                         DS_Application.Component.Rows.Add(CompRow.ItemArray);
                                                     }
@@ -301,18 +301,18 @@ namespace UpdateService {
                                             
                                                     switch (int.Parse(CompRow[@"Type"].ToString())) {
                                                         case 1:   // DLL
-                                                            FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/{@"Components"}/{CompRow[@"ID"]}.dll";
-                                                            Destpath1 = $"{AppPath}\\{@"Components"}\\{CompRow[@"ID"]}.dll";
+                                                            FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/Components/{CompRow[@"ID"]}.dll";
+                                                            Destpath1 = $"{AppPath}\\Components\\{CompRow[@"ID"]}.dll";
                                                             break;
 
                                                         case 10:    // DAL
-                                                            FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/{@"Data"}/{CompRow[@"ID"]}";
-                                                            Destpath1 = $"{AppPath}\\{@"Data"}\\{CompRow[@"ID"]}";
+                                                            FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/Data/{CompRow[@"ID"]}";
+                                                            Destpath1 = $"{AppPath}\\Data\\{CompRow[@"ID"]}";
                                                             break;
 
                                                         case 90: // Report
-                                                            FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/{@"Reports"}/{CompRow[@"ID"]}";
-                                                            Destpath1 = $"{AppPath}\\{@"Reports"}\\{CompRow[@"ID"]}";
+                                                            FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/Reports/{CompRow[@"ID"]}";
+                                                            Destpath1 = $"{AppPath}\\Reports\\{CompRow[@"ID"]}";
                                                             break;
 
                                                         default:
@@ -321,7 +321,7 @@ namespace UpdateService {
 
                                                     if (FilePath1 != string.Empty) {
                                                         if (HasConfig) {
-                                                            File.Copy($"{AppPath}\\{@"Data"}\\{CompRow[@"ID"]}", $"{AppPath}\\{@"Data"}\\{CompRow[@"ID"]}bck", true);
+                                                            File.Copy($"{AppPath}\\Data\\{CompRow[@"ID"]}", $"{AppPath}\\Data\\{CompRow[@"ID"]}bck", true);
                                                         }
                                                         if (!File.Exists(Destpath1) | QuickPatch) {
                                                             Log.Log(DateTime.Now, 1, GetType().Name, MethodBase.GetCurrentMethod().Name, $"File Not Found: {Destpath1} Quick Patch : {QuickPatch} File Exists:{File.Exists(Destpath1)}");
@@ -329,15 +329,15 @@ namespace UpdateService {
                                                         }
                                                     }
 
-                                                    FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/{@"AppImages"}/{CompRow["Icon"]}";
-                                                    Destpath1 = $"{AppPath}\\{@"AppImages"}\\{CompRow["Icon"]}";
+                                                    FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/AppImages/{CompRow["Icon"]}";
+                                                    Destpath1 = $"{AppPath}\\AppImages\\{CompRow["Icon"]}";
                                                     if (!File.Exists(Destpath1)) {
                                                         client.DownloadFile(FilePath1, Destpath1);
                                                     }
                                                 }
 
                                                 foreach (DataRow GroupRow in Appdata.Tables[@"Groups"].Rows) {
-                                                    System.Data.DataRow Group = DS_Application.Tables[@"Application_Group"].Rows.Find(GroupRow[@"ID"].ToString());
+                                                    DataRow Group = DS_Application.Tables[@"Application_Group"].Rows.Find(GroupRow[@"ID"].ToString());
                                                     if (Group == null) {
                                                         DS_Application.Application_Group.Rows.Add(GroupRow.ItemArray);
                                                     }
@@ -346,14 +346,14 @@ namespace UpdateService {
                                                         GroupRow.EndEdit();
                                                     }
                                                 }
-                                                System.Data.DataRow OneRow = DS_Application.Tables[@"Application_Group_Tile"].Rows.Find(2009);
+                                                DataRow OneRow = DS_Application.Tables[@"Application_Group_Tile"].Rows.Find(2009);
                                                 if (OneRow != null) {
                                                     OneRow.Delete();
                                                     OneRow.EndEdit();
                                                 }
 
                                                 foreach (DataRow TitleRow in Appdata.Tables[@"Tiles"].Rows) {
-                                                    System.Data.DataRow Title = DS_Application.Tables[@"Application_Group_Tile"].Rows.Find(TitleRow[@"ID"].ToString());
+                                                    DataRow Title = DS_Application.Tables[@"Application_Group_Tile"].Rows.Find(TitleRow[@"ID"].ToString());
                                                     if (Title == null) {
                                                         DS_Application.Application_Group_Tile.Rows.Add(TitleRow.ItemArray);
                                                     }
@@ -361,15 +361,15 @@ namespace UpdateService {
                                                         Title.ItemArray = TitleRow.ItemArray;
                                                         TitleRow.EndEdit();
                                                     }
-                                                    string FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/{@"AppImages"}/{TitleRow["Icon"]}";
-                                                    string Destpath1 = $"{AppPath}\\{@"AppImages"}\\{TitleRow["Icon"]}";
+                                                    string FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/AppImages/{TitleRow["Icon"]}";
+                                                    string Destpath1 = $"{AppPath}\\AppImages\\{TitleRow["Icon"]}";
                                                     if (!File.Exists(Destpath1)) {
                                                         client.DownloadFile(FilePath1, Destpath1);
                                                     }
                                                 }
 
                                                 if (Process.GetProcessesByName(@"PandaCub").Length == 0) {
-                                                    CompactRepair($"{AppPath}\\{@"Data"}");
+                                                    CompactRepair($"{AppPath}\\Data");
                                                 }
                                                 else {
                                                     Log.Log(DateTime.Now, 1, GetType().Name, MethodBase.GetCurrentMethod().Name, $"PandaCub is running Compact and Repair Skipped");
@@ -427,7 +427,7 @@ namespace UpdateService {
             try {
                 ctl = new ServiceController(SQLService);
                 ctl.Start();
-                System.Threading.Thread.Sleep(20000);
+                Thread.Sleep(20000);
                 if (ctl.Status == ServiceControllerStatus.Running) {
                     Stop();
 
@@ -493,7 +493,7 @@ namespace UpdateService {
                 DirectoryInfo dir = new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"SyncLogs"));
                 FileInfo[] files = dir.GetFiles(@"*.sil");
 
-                foreach (System.IO.FileInfo file in files) {
+                foreach (FileInfo file in files) {
                     if (DateTime.UtcNow - file.CreationTimeUtc > TimeSpan.FromDays(7)) {
                         file.Delete();
                     }
@@ -509,7 +509,7 @@ namespace UpdateService {
             try {
                 DirectoryInfo dir = new DirectoryInfo(Path);
                 FileInfo[] files = dir.GetFiles(@"*.*");
-                foreach (System.IO.FileInfo file in files) {
+                foreach (FileInfo file in files) {
                     if (DateTime.UtcNow - file.CreationTimeUtc > TimeSpan.FromDays(7)) {
                         file.Delete();
                     }
