@@ -57,14 +57,14 @@ namespace UpdateService {
         private void ServiceExecute_Elapsed(object sender, ElapsedEventArgs e) {
 
             ServiceController ctl = null;
-            string SQLService = @"DataSyncService";
+            string DataSyncService = @"DataSyncService";
 
             try {
                 if (Log != null) {
                     Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Launching Update");
                 }
                 try {
-                    ctl = new ServiceController(SQLService);
+                    ctl = new ServiceController(DataSyncService);
 
                     if (ctl.Status != ServiceControllerStatus.Stopped) {
                         ctl.Stop();
@@ -76,7 +76,7 @@ namespace UpdateService {
                         FailSafe.Enabled = true;
                         bool QuickPatch = false;
                         ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                        ServicePointManager.ServerCertificateValidationCallback = (bg, cerr, chain, errors) =>
+                        ServicePointManager.ServerCertificateValidationCallback = (request, certificate, chain, errors) =>
                                   { return errors == SslPolicyErrors.None; };
                         WebClient client = null;
                         string myDocs = $@"{Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments)}\Fabrikam\ESeries";
@@ -90,7 +90,7 @@ namespace UpdateService {
                         m_Settings.Write();
                         if (Utils.CheckServer(@"service-management.example", 1000)) {
                             try {
-                                bool CriticalError = true;
+                                bool AllSystemsGo = true;
 
                                 if (!Directory.Exists(myDocs)) {
                                     Directory.CreateDirectory(myDocs);
@@ -140,14 +140,14 @@ namespace UpdateService {
                                         if (Log != null) {
                                             Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Guidence? NO GO");
                                         }
-                                        CriticalError = false;
+                                        AllSystemsGo = false;
                                     }
                                 }
                                 else {
                                     if (Log != null) {
                                         Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Booster? NO GO");
                                     }
-                                    CriticalError = false;
+                                    AllSystemsGo = false;
                                 }
 
                                 if (DownloadFile($"{m_Settings.GetString(@"UpdateLocation")}/x64/Red5.exe", $"{RootPath}Red5.exe")) {
@@ -159,7 +159,7 @@ namespace UpdateService {
                                     if (Log != null) {
                                         Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Control? NO GO");
                                     }
-                                    CriticalError = false;
+                                    AllSystemsGo = false;
                                 }
 
 
@@ -172,10 +172,10 @@ namespace UpdateService {
                                     if (Log != null) {
                                         Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Network? NO GO");
                                     }
-                                    CriticalError = false;
+                                    AllSystemsGo = false;
                                 }
 
-                                if (CriticalError) {
+                                if (AllSystemsGo) {
                                     if (RunProcess($"{RootPath}Red5.exe", string.Empty, false)) {
                                         if (Log != null) {
                                             Log.Log(DateTime.Now, 0, GetType().Name, MethodBase.GetCurrentMethod().Name, $"CAPCOMM? GO");
@@ -206,12 +206,12 @@ namespace UpdateService {
                                     client.Dispose();
                                 }
                             }
-                            string currentiddbstring = AppsDB.ConnectionString;
+                            string TemplateConnectionString = AppsDB.ConnectionString;
                             AppServices.AppsClient Appsserver = null;
 
                             try {
                                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                                ServicePointManager.ServerCertificateValidationCallback = (sender1, cert, chain, errors) => { return errors == SslPolicyErrors.None; };
+                                ServicePointManager.ServerCertificateValidationCallback = (request, certificate, chain, errors) => { return errors == SslPolicyErrors.None; };
                                 Appsserver = new AppServices.AppsClient();
 
                                 Appsserver.Endpoint.Address = new EndpointAddress(m_Settings.GetString(@"AppSync"));
@@ -225,7 +225,7 @@ namespace UpdateService {
                                                 File.Copy($@"{myDocs}\Apps.accdb", $@"{Parameters[1]}\Apps.accdb", true);
                                             }
 
-                                            AppsDB.ConnectionString = currentiddbstring;
+                                            AppsDB.ConnectionString = TemplateConnectionString;
                                             AppsDB.ConnectionString = AppsDB.ConnectionString.Replace(@"|DataDirectory|", Parameters[1]);
 
                                             DA_Application.Fill(DS_Application);
@@ -260,8 +260,8 @@ namespace UpdateService {
                                                     Directory.CreateDirectory($"{AppPath}\\Data");
                                                     Directory.CreateDirectory($"{AppPath}\\Images");
                                                     Directory.CreateDirectory($"{AppPath}\\Reports");
-                                                    string ShortuctPath = $"{Parameters[1].Replace(@"AppData\Local\Fabrikam\Panda Cub", "Desktop")}\\{OneApp[@"Icon"]}.lnk";
-                                                    CreateShortcut($"{AppDomain.CurrentDomain.BaseDirectory}\\PandaCub.exe", ShortuctPath, AppDomain.CurrentDomain.BaseDirectory, OneApp[@"ID"].ToString(), true);
+                                                    string ShortcutPath = $"{Parameters[1].Replace(@"AppData\Local\Fabrikam\Panda Cub", "Desktop")}\\{OneApp[@"Icon"]}.lnk";
+                                                    CreateShortcut($"{AppDomain.CurrentDomain.BaseDirectory}\\PandaCub.exe", ShortcutPath, AppDomain.CurrentDomain.BaseDirectory, OneApp[@"ID"].ToString(), true);
                                                     if (client == null) {
                                                         client = new WebClient();
                                                     }
@@ -295,44 +295,44 @@ namespace UpdateService {
                                                     if (Comp == null) {
                                                         DS_Application.Application_Component.AddApplication_ComponentRow(OneApp[@"ID"].ToString(), CompRow[@"ID"].ToString());
                                                     }
-                                                        string FilePath1 = string.Empty;
-                                                        string Destpath1 = string.Empty;
-                                                        bool HasConfig = false;
-                                            
+                                                    string FilePath = string.Empty;
+                                                    string Destpath = string.Empty;
+                                                    bool HasConfig = false;
+
                                                     switch (int.Parse(CompRow[@"Type"].ToString())) {
                                                         case 1:   // DLL
-                                                            FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/Components/{CompRow[@"ID"]}.dll";
-                                                            Destpath1 = $"{AppPath}\\Components\\{CompRow[@"ID"]}.dll";
+                                                            FilePath = $"{m_Settings.GetString(@"UpdateLocation")}/Components/{CompRow[@"ID"]}.dll";
+                                                            Destpath = $"{AppPath}\\Components\\{CompRow[@"ID"]}.dll";
                                                             break;
 
                                                         case 10:    // DAL
-                                                            FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/Data/{CompRow[@"ID"]}";
-                                                            Destpath1 = $"{AppPath}\\Data\\{CompRow[@"ID"]}";
+                                                            FilePath = $"{m_Settings.GetString(@"UpdateLocation")}/Data/{CompRow[@"ID"]}";
+                                                            Destpath = $"{AppPath}\\Data\\{CompRow[@"ID"]}";
                                                             break;
 
                                                         case 90: // Report
-                                                            FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/Reports/{CompRow[@"ID"]}";
-                                                            Destpath1 = $"{AppPath}\\Reports\\{CompRow[@"ID"]}";
+                                                            FilePath = $"{m_Settings.GetString(@"UpdateLocation")}/Reports/{CompRow[@"ID"]}";
+                                                            Destpath = $"{AppPath}\\Reports\\{CompRow[@"ID"]}";
                                                             break;
 
                                                         default:
                                                             break;
                                                     }
 
-                                                    if (FilePath1 != string.Empty) {
+                                                    if (FilePath != string.Empty) {
                                                         if (HasConfig) {
                                                             File.Copy($"{AppPath}\\Data\\{CompRow[@"ID"]}", $"{AppPath}\\Data\\{CompRow[@"ID"]}bck", true);
                                                         }
-                                                        if (!File.Exists(Destpath1) | QuickPatch) {
-                                                            Log.Log(DateTime.Now, 1, GetType().Name, MethodBase.GetCurrentMethod().Name, $"File Not Found: {Destpath1} Quick Patch : {QuickPatch} File Exists:{File.Exists(Destpath1)}");
-                                                            client.DownloadFile(FilePath1, Destpath1);
+                                                        if (!File.Exists(Destpath) | QuickPatch) {
+                                                            Log.Log(DateTime.Now, 1, GetType().Name, MethodBase.GetCurrentMethod().Name, $"File Not Found: {Destpath} Quick Patch : {QuickPatch} File Exists:{File.Exists(Destpath)}");
+                                                            client.DownloadFile(FilePath, Destpath);
                                                         }
                                                     }
 
-                                                    FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/AppImages/{CompRow["Icon"]}";
-                                                    Destpath1 = $"{AppPath}\\AppImages\\{CompRow["Icon"]}";
-                                                    if (!File.Exists(Destpath1)) {
-                                                        client.DownloadFile(FilePath1, Destpath1);
+                                                    FilePath = $"{m_Settings.GetString(@"UpdateLocation")}/AppImages/{CompRow["Icon"]}";
+                                                    Destpath = $"{AppPath}\\AppImages\\{CompRow["Icon"]}";
+                                                    if (!File.Exists(Destpath)) {
+                                                        client.DownloadFile(FilePath, Destpath);
                                                     }
                                                 }
 
@@ -352,19 +352,19 @@ namespace UpdateService {
                                                     OneRow.EndEdit();
                                                 }
 
-                                                foreach (DataRow TitleRow in Appdata.Tables[@"Tiles"].Rows) {
-                                                    DataRow Title = DS_Application.Tables[@"Application_Group_Tile"].Rows.Find(TitleRow[@"ID"].ToString());
-                                                    if (Title == null) {
-                                                        DS_Application.Application_Group_Tile.Rows.Add(TitleRow.ItemArray);
+                                                foreach (DataRow TileRow in Appdata.Tables[@"Tiles"].Rows) {
+                                                    DataRow Tile = DS_Application.Tables[@"Application_Group_Tile"].Rows.Find(TileRow[@"ID"].ToString());
+                                                    if (Tile == null) {
+                                                        DS_Application.Application_Group_Tile.Rows.Add(TileRow.ItemArray);
                                                     }
                                                     else {
-                                                        Title.ItemArray = TitleRow.ItemArray;
-                                                        TitleRow.EndEdit();
+                                                        Tile.ItemArray = TileRow.ItemArray;
+                                                        TileRow.EndEdit();
                                                     }
-                                                    string FilePath1 = $"{m_Settings.GetString(@"UpdateLocation")}/AppImages/{TitleRow["Icon"]}";
-                                                    string Destpath1 = $"{AppPath}\\AppImages\\{TitleRow["Icon"]}";
-                                                    if (!File.Exists(Destpath1)) {
-                                                        client.DownloadFile(FilePath1, Destpath1);
+                                                    string FilePath = $"{m_Settings.GetString(@"UpdateLocation")}/AppImages/{TileRow["Icon"]}";
+                                                    string Destpath = $"{AppPath}\\AppImages\\{TileRow["Icon"]}";
+                                                    if (!File.Exists(Destpath)) {
+                                                        client.DownloadFile(FilePath, Destpath);
                                                     }
                                                 }
 
@@ -383,7 +383,7 @@ namespace UpdateService {
                                             DA_Tiles.Update(DS_Application);
                                             DS_Application.Clear();
                                         }
-                                        AppsDB.ConnectionString = currentiddbstring;
+                                        AppsDB.ConnectionString = TemplateConnectionString;
                                     }
                                     Clearlogs();
                                 }
@@ -425,7 +425,7 @@ namespace UpdateService {
             }
 
             try {
-                ctl = new ServiceController(SQLService);
+                ctl = new ServiceController(DataSyncService);
                 ctl.Start();
                 Thread.Sleep(20000);
                 if (ctl.Status == ServiceControllerStatus.Running) {
