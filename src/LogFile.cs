@@ -98,7 +98,8 @@ namespace UpdateService
                             TheFile.Close();
                             // The new name uses the current time, not EntryTime.
                             iFilename = Filename + " " + DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString()
-                                + " " + DateTime.Now.Hour.ToString() + "-" + DateTime.Now.Minute.ToString() + "-" + DateTime.Now.Second.ToString() +  ".sil";                            TheFile = new StreamWriter(Path + "\\" + iFilename, true);
+                                + " " + DateTime.Now.Hour.ToString() + "-" + DateTime.Now.Minute.ToString() + "-" + DateTime.Now.Second.ToString() +  ".sil";
+                            TheFile = new StreamWriter(Path + "\\" + iFilename, true);
                             TheFile.AutoFlush = true;
                             TheFile.Write(EntryTime.ToString() + ",");
                             TheFile.Write("0, ");
